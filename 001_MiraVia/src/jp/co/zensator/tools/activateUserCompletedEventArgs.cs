@@ -1,0 +1,7 @@
+namespace MiraVia.jp.co.zensator.tools { 
+    
+    
+    /// <remarks/>
+    public class activateUserCompletedEventArgs : System.EventArgs {
+    }
+}
