@@ -14,6 +14,7 @@ namespace NameDataCSVMaker
             // Both settings must be applied before the first form is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            MiraVia.DBManager.setInfo("master.sdf", "data.sdf", "");
             Application.Run(new FormMain());
         }
     }
