@@ -37,6 +37,12 @@ public class MiraViaTests
     }
 
     [Fact]
+    public void Sqlesc_GivesALiteralThatReadsBackAsTheValue()
+    {
+        Assert.Equal("50%'s", new DBManagerData().query("SELECT '" + Utils.sqlesc("50%'s") + "'").Rows[0][0]);
+    }
+
+    [Fact]
     public void CheckStatus_WithTheServerUnreachable_FallsBackOnTheCachedDate()
     {
         string err;

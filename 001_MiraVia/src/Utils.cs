@@ -237,8 +237,9 @@ namespace MiraVia
 
             System.Media.SystemSounds.Beep.Play();
             FormMessageBox dialog = new FormMessageBox();
+            Icon icon = null;
             if (dialog_type == DIALOG_TYPE_ERROR) {
-                if (System.IO.File.Exists(Define.ICON_IMG_PATH_ERROR)) dialog.Icon = new Icon(Define.ICON_IMG_PATH_ERROR);
+                if (System.IO.File.Exists(Define.ICON_IMG_PATH_ERROR)) dialog.Icon = icon = new Icon(Define.ICON_IMG_PATH_ERROR);
                 dialog.Text = "エラー";
                 dialog.labelMessage.Text = message;
                 dialog.buttonOK.Text = "OK";
@@ -246,7 +247,7 @@ namespace MiraVia
                 Utils.SetCenter(dialog.panelButton, dialog.buttonOK);
             }
             else if (dialog_type == DIALOG_TYPE_INFO) {
-                if (System.IO.File.Exists(Define.ICON_IMG_PATH_INFO)) dialog.Icon = new Icon(Define.ICON_IMG_PATH_INFO);
+                if (System.IO.File.Exists(Define.ICON_IMG_PATH_INFO)) dialog.Icon = icon = new Icon(Define.ICON_IMG_PATH_INFO);
                 dialog.Text = "情報";
                 dialog.labelMessage.Text = message;
                 dialog.buttonOK.Text = "OK";
@@ -254,7 +255,7 @@ namespace MiraVia
                 Utils.SetCenter(dialog.panelButton, dialog.buttonOK);
             }
             else if (dialog_type == DIALOG_TYPE_CONFIRM) {
-                if (System.IO.File.Exists(Define.ICON_IMG_PATH_CONFIRM)) dialog.Icon = new Icon(Define.ICON_IMG_PATH_CONFIRM);
+                if (System.IO.File.Exists(Define.ICON_IMG_PATH_CONFIRM)) dialog.Icon = icon = new Icon(Define.ICON_IMG_PATH_CONFIRM);
                 dialog.Text = "確認";
                 dialog.labelMessage.Text = message;
                 dialog.buttonOK.Text = "はい";
@@ -268,6 +269,8 @@ namespace MiraVia
             dialog.panelButton.Location = new Point(px, py);
             dialog.StartPosition = FormStartPosition.CenterParent;
             DialogResult result = dialog.ShowDialog(owner);
+            dialog.Dispose();
+            if (icon != null) icon.Dispose();
             if (result == DialogResult.OK) {
                 return true;
             } else {
@@ -280,6 +283,7 @@ namespace MiraVia
             FormVersionInfo formVer = new FormVersionInfo();
             formVer.labelVersion.Text = soft_name + "  ver" + Application.ProductVersion;
             formVer.ShowDialog(owner);
+            formVer.Dispose();
         }
 
         public static string getNow()
@@ -375,7 +379,6 @@ namespace MiraVia
         {
             if (val != null) {
                 val = val.Replace("'","''");
-                val = val.Replace("%", "%%");
                 return val;
             }
             return "";
