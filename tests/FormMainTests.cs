@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -70,6 +71,19 @@ public class FormMainTests : IDisposable
         }
         Assert.InRange(lines.Count(l => l.Split(',')[5] == "男"), 10, 50);
         Assert.True(lines.Select(l => l.Split(',')[1]).Distinct().Count() > 10);
+        File.Delete(path);
+    }
+
+    [Fact]
+    public void ImportCSV_OfOnlyLinesWithNoComma_SaysEmptyAndReleasesTheFile()
+    {
+        Open("0", "0");
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+        File.WriteAllText(path, "さとう\n");
+        MethodInfo click = typeof(FormMain).GetMethod("buttonFromCSV_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        Assert.Equal(new[] { "空のファイルです" }, Support.Answering(() => click.Invoke(form, new object[] { null, EventArgs.Empty }), path));
+        File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         File.Delete(path);
     }
 

@@ -38,7 +38,7 @@ static class Support
 
     /// <summary>
     /// Runs action while a timer on this thread answers the modal dialogs it opens: a message box
-    /// or the version dialog is read and closed with OK, a save dialog is given savePath. Returns
+    /// or the version dialog is read and closed with OK, a file dialog is given savePath. Returns
     /// what they said, in order.
     /// </summary>
     public static List<string> Answering(Action action, string savePath = null)

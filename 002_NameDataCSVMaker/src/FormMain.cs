@@ -311,31 +311,34 @@ namespace NameDataCSVMaker
                 bool existFlg=false;
                 int dataCntErr=0;
 
-                while ((stBuffer = sr.ReadLine()) != null)
+                using (sr)
                 {
-                    stBuffer = stBuffer.Replace("\r","").Replace("\n","");
-                    // Split on every comma; quoted fields are not recognised.
-                    string[] aryBuffer = stBuffer.Split(',');
-
-                    // A line with no comma counts as failed and is skipped.
-                    if (aryBuffer.Length < 2)
+                    while ((stBuffer = sr.ReadLine()) != null)
                     {
-                        dataCntErr++;
-                        continue;
+                        stBuffer = stBuffer.Replace("\r","").Replace("\n","");
+                        // Split on every comma; quoted fields are not recognised.
+                        string[] aryBuffer = stBuffer.Split(',');
+
+                        // A line with no comma counts as failed and is skipped.
+                        if (aryBuffer.Length < 2)
+                        {
+                            dataCntErr++;
+                            continue;
+                        }
+
+                        for (int i = 1; i < aryBuffer.Length; i++)
+                        {
+                            string seiYomi = aryBuffer[0];
+                            string seiKanji = aryBuffer[i];
+
+                            Sei.insert(seiYomi, seiKanji);
+
+                        }
+
+                        // Set only for lines that were read in, so a file of only failed lines reports
+                        // as empty and skips the failure message.
+                        existFlg = true;
                     }
-
-                    for (int i = 1; i < aryBuffer.Length; i++)
-                    {
-                        string seiYomi = aryBuffer[0];
-                        string seiKanji = aryBuffer[i];
-
-                        Sei.insert(seiYomi, seiKanji);
-
-                    }
-
-                    // Set only for lines that were read in, so a file of only failed lines reports
-                    // as empty and skips the failure message.
-                    existFlg = true;
                 }
                 if (!existFlg)
                 {
@@ -382,45 +385,47 @@ namespace NameDataCSVMaker
                 
                 try
                 {
-                    StreamWriter sw = new StreamWriter(sfd.FileName, false, Encoding.GetEncoding("shift_jis"));
-
-
-                    // The ratio is handed over once, before any row is drawn.
-                    mei.setManPer((int)cmbManPer.SelectedValue);
-
-                    // A new UserData per row clears the cached names, so each row draws its own
-                    // person.
-                    for (int i = 0; i < (int)cmbCnt.SelectedValue; i++)
+                    using (StreamWriter sw = new StreamWriter(sfd.FileName, false, Encoding.GetEncoding("shift_jis")))
                     {
-                        // 変数の初期化
-                        UserData user = new UserData();
-                        // One-based: the first row gets "1".
-                        user.renban = (i + 1).ToString();
 
-                        string csvLine = "{0},{1},{2},{3},{4},{5},{6},{7}";
-                        // Arguments are evaluated left to right, so the first column needing a
-                        // surname or given name draws it and later columns reuse it, giving kanji
-                        // and hiragana of one person. There are always eight fields; unused
-                        // columns leave empty fields between commas, and values are not quoted.
-                        csvLine = String.Format(csvLine
-                                , getColData(cmbCol1, cmbCol1Sub,ref user)
-                                , getColData(cmbCol2, cmbCol2Sub, ref user)
-                                , getColData(cmbCol3, cmbCol3Sub, ref user)
-                                , getColData(cmbCol4, cmbCol4Sub, ref user)
-                                , getColData(cmbCol5, cmbCol5Sub, ref user)
-                                , getColData(cmbCol6, cmbCol6Sub, ref user)
-                                , getColData(cmbCol7, cmbCol7Sub, ref user)
-                                , getColData(cmbCol8, cmbCol8Sub, ref user)
-                                );
 
-                        sw.WriteLine(csvLine);
+                        // The ratio is handed over once, before any row is drawn.
+                        mei.setManPer((int)cmbManPer.SelectedValue);
 
-                        //進行度を累計件数から算出
-                        progressBar1.Value = (int)Math.Floor((double)(i+1) / (double)(int)cmbCnt.SelectedValue * 100);
+                        // A new UserData per row clears the cached names, so each row draws its own
+                        // person.
+                        for (int i = 0; i < (int)cmbCnt.SelectedValue; i++)
+                        {
+                            // 変数の初期化
+                            UserData user = new UserData();
+                            // One-based: the first row gets "1".
+                            user.renban = (i + 1).ToString();
 
+                            string csvLine = "{0},{1},{2},{3},{4},{5},{6},{7}";
+                            // Arguments are evaluated left to right, so the first column needing a
+                            // surname or given name draws it and later columns reuse it, giving kanji
+                            // and hiragana of one person. There are always eight fields; unused
+                            // columns leave empty fields between commas, and values are not quoted.
+                            csvLine = String.Format(csvLine
+                                    , getColData(cmbCol1, cmbCol1Sub,ref user)
+                                    , getColData(cmbCol2, cmbCol2Sub, ref user)
+                                    , getColData(cmbCol3, cmbCol3Sub, ref user)
+                                    , getColData(cmbCol4, cmbCol4Sub, ref user)
+                                    , getColData(cmbCol5, cmbCol5Sub, ref user)
+                                    , getColData(cmbCol6, cmbCol6Sub, ref user)
+                                    , getColData(cmbCol7, cmbCol7Sub, ref user)
+                                    , getColData(cmbCol8, cmbCol8Sub, ref user)
+                                    );
+
+                            sw.WriteLine(csvLine);
+
+                            //進行度を累計件数から算出
+                            progressBar1.Value = (int)Math.Floor((double)(i+1) / (double)(int)cmbCnt.SelectedValue * 100);
+
+                        }
+
+                        sw.Close();
                     }
-
-                    sw.Close();
                 }
                 catch (Exception ex)
                 {
