@@ -67,9 +67,8 @@ namespace MiraVia
             System.Text.RegularExpressions.Match match;
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             int intLastIndex = 0;
-            string strExpression = strReg;
 
-            reHTML = new System.Text.RegularExpressions.Regex(strExpression, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.Singleline);
+            reHTML = new System.Text.RegularExpressions.Regex(strReg, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.Singleline);
             for (match = reHTML.Match(strHTML); match.Success; match = match.NextMatch())
             {
                 match.Result("${Tags}");
@@ -171,14 +170,14 @@ namespace MiraVia
             }
             //UTF8か判定
             for (int i = 0; i < len - 1; i++) {
-                byte bt1 = byts[(i)];
-                byte bt2 = byts[(i + 1)];
+                byte bt1 = byts[i];
+                byte bt2 = byts[i + 1];
                 if ((0xC0 <= bt1 && bt1 <= 0xDF) && (0x80 <= bt2 && bt2 <= 0xBF)) {
                     utf+=2;
                     i++;
                 }
                 else if ((len - 2 > i) && ((0xE0 <= bt1 && bt1 <= 0xEF) && (0x80 <= bt2 && bt2 <= 0xBF))
-                     && (0x80 <= byts[(i + 2)] && byts[(i + 2)] <= 0xBF)) {
+                     && (0x80 <= byts[i + 2] && byts[i + 2] <= 0xBF)) {
                    utf+=3;
                    i+=2;
                 }
@@ -397,7 +396,7 @@ namespace MiraVia
         public static int getRandomNumber(int min, int max)
         {
             if (cRandom == null) {
-                cRandom = new System.Random((int)(System.DateTime.Now.Ticks % 2147483647));
+                cRandom = new System.Random((int)(System.DateTime.Now.Ticks % int.MaxValue));
             }
             return cRandom.Next(min, max+1);
         }
