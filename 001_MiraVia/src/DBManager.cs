@@ -62,15 +62,15 @@ namespace MiraVia
 
         public int execute(string sql)
         {
-            int num = 0;
+            int count = 0;
             using (SqlCeConnection connection = this.GetConnection())
             {
                 connection.Open();
                 SqlCeCommand command = new SqlCeCommand(sql, connection);
-                num = command.ExecuteNonQuery();
+                count = command.ExecuteNonQuery();
                 connection.Close();
             }
-            return num;
+            return count;
         }
     }
 }
