@@ -58,7 +58,6 @@ namespace NameDataCSVMaker
             buttonFromCSV.Enabled = false;
             buttonFromCSV.Visible = false;
 
-            getCmbTable();
             // Each combo gets its own table: combos bound to one shared DataTable share a
             // selection position and would all change together.
             setCmb(cmbCol1, getCmbTable());
@@ -420,7 +419,7 @@ namespace NameDataCSVMaker
                             sw.WriteLine(csvLine);
 
                             //進行度を累計件数から算出
-                            progressBar1.Value = (int)Math.Floor((double)(i+1) / (double)(int)cmbCnt.SelectedValue * 100);
+                            progressBar1.Value = (int)Math.Floor((double)(i+1) / (int)cmbCnt.SelectedValue * 100);
 
                         }
 
